@@ -1,3 +1,6 @@
+#region Using Statements
+#endregion
+
 namespace BurningRubber
 {
 #if WINDOWS || XBOX
