@@ -13,6 +13,7 @@ namespace BurningRubber
         {
             using (World game = new World())
             {
+                VirtualPads.StartFromSetting();
                 game.Run();
             }
         }
