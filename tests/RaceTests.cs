@@ -3,37 +3,32 @@ public class RaceTests
     [Fact]
     public void ARaceOnTrackOneRunsToTheRaceScore()
     {
-        using (World world = Harness.Start())
+        Harness.Play(1, world =>
         {
-            EventQue que = world.Get<EventQue>("itemEventQue");
-            que.AddItem(2);
-            world.Frames(2);
+            world.Press(1, "A");
+            world.Press(1, "Start");
             Assert.Equal(World.gameStates.mainMenu, Harness.State);
-            que.AddItem(8002);
-            que.AddItem(8001);
-            world.Frames(3);
+            world.Press(1, "DPadDown");
+            world.Press(1, "A");
             Assert.Equal(World.gameStates.gameInfo, Harness.State);
-            que.AddItem(8001);
-            world.Frames(3);
+            world.Press(1, "A");
             Assert.Equal(World.gameStates.loadingWait, Harness.State);
-            que.AddItem(8001);
-            world.Frames(2);
+            world.Press(1, "A");
             Assert.Equal(World.gameStates.gameRace, Harness.State);
             Car[] cars = world.Get<Car[]>("carList");
             var sw = System.Diagnostics.Stopwatch.StartNew();
             int frames = 0;
             while (Harness.State == World.gameStates.gameRace && frames < 4000)
             {
-                world.SuppressDraw();
-                world.RunOneFrame();
+                world.Frames(1, false);
                 frames++;
-                if (frames % 100 == 0)
+                if (frames % 100 == 0 || Harness.State != World.gameStates.gameRace)
                 {
-                    Console.WriteLine(frames + " " + sw.ElapsedMilliseconds + " " + string.Join(",", cars.Select(c => c.IsLapCounter + ":" + c.GetCurrentWayPoint(false) + ":" + (int)c.GetPosition().X + "/" + (int)c.GetPosition().Y + (c.IsActive ? "" : "x"))));
+                    Console.WriteLine(frames + " " + sw.ElapsedMilliseconds + " " + string.Join(",", cars.Select(c => c.IsLapCounter + ":" + c.GetCurrentWayPoint(false) + ":" + (int)c.GetPosition().X + "/" + (int)c.GetPosition().Y + (c.IsActive ? "" : "x") + c.IsHealth)));
                 }
             }
             Console.WriteLine(frames + " frames " + sw.ElapsedMilliseconds);
             Assert.Equal(World.gameStates.raceEnd, Harness.State);
-        }
+        });
     }
 }
