@@ -31,8 +31,8 @@ namespace BurningRubber
         /// </summary>
         private bool pTwohandBreak, pOneHandBreak;
         /// <summary>
-        /// One-shot locks for the mouse buttons and each pad's shoulder buttons. A new event is
-        /// allowed only after both buttons of the pair are released.
+        /// One-shot locks for the mouse buttons and each pad's shoulder and Start buttons in a race.
+        /// A new event is allowed only after all of them are released.
         /// </summary>
         private bool mouseLock, pOneLock, pTwoLock;
         /// <summary>
@@ -208,6 +208,9 @@ namespace BurningRubber
                 if (padState1.Buttons.Start == ButtonState.Pressed && KeyPressed == false)
                 {
                     itemEventQue.AddItem(8012);
+                    // The race handler also runs in the countdown's last second: its lock keeps
+                    // it from queueing this press again.
+                    pOneLock = true;
                 }
                 if (padState1.Buttons.Start == ButtonState.Released)
                 {
@@ -224,6 +227,7 @@ namespace BurningRubber
                     if (KeyPressed == false)
                     {
                         itemEventQue.AddItem(8012);
+                        pTwoLock = true;
                     }
                 }
                 else if (padState1.Buttons.Start == ButtonState.Pressed)
@@ -231,6 +235,7 @@ namespace BurningRubber
                     if (KeyPressed == false)
                     {
                         itemEventQue.AddItem(8012);
+                        pOneLock = true;
                     }
                 }
                 // The latch is cleared only when both pads have Start up.
@@ -1000,10 +1005,11 @@ namespace BurningRubber
         public void UpdatePlayerOneController(Car playerCar, Audio gameAudio)
         {
             padState1 = GamePad.GetState(playerOne);
-            // Start has no latch here, so 8012 is queued every frame it is held.
-            if (padState1.Buttons.Start == ButtonState.Pressed)
+            // Start shares the shoulders' lock, so one press queues 8012 once.
+            if (padState1.Buttons.Start == ButtonState.Pressed && pOneLock == false)
             {
                 itemEventQue.AddItem(8012);
+                pOneLock = true;
             }
             //Hand Brake
             if (padState1.Triggers.Left > 0)
@@ -1069,7 +1075,7 @@ namespace BurningRubber
             if (pOneLock == true)
             {
                 //Left and right control lock
-                if (padState1.Buttons.LeftShoulder == ButtonState.Released && padState1.Buttons.RightShoulder == ButtonState.Released)
+                if (padState1.Buttons.LeftShoulder == ButtonState.Released && padState1.Buttons.RightShoulder == ButtonState.Released && padState1.Buttons.Start == ButtonState.Released)
                 {
                     pOneLock = false;
                 }
@@ -1105,9 +1111,10 @@ namespace BurningRubber
         public void UpdatePlayerTwoController(Car playerCar, Audio gameAudio)
         {
             padState2 = GamePad.GetState(playerTwo);
-            if (padState2.Buttons.Start == ButtonState.Pressed)
+            if (padState2.Buttons.Start == ButtonState.Pressed && pTwoLock == false)
             {
                 itemEventQue.AddItem(8012);
+                pTwoLock = true;
             }
             //Hand Brake
             if (padState2.Triggers.Left > 0)
@@ -1171,7 +1178,7 @@ namespace BurningRubber
             if (pTwoLock == true)
             {
                 //Left and right control lock
-                if (padState2.Buttons.LeftShoulder == ButtonState.Released && padState2.Buttons.RightShoulder == ButtonState.Released)
+                if (padState2.Buttons.LeftShoulder == ButtonState.Released && padState2.Buttons.RightShoulder == ButtonState.Released && padState2.Buttons.Start == ButtonState.Released)
                 {
                     pTwoLock = false;
                 }

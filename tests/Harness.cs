@@ -106,12 +106,31 @@ static class Harness
     }
 
     /// <summary>
+    /// Takes the game from the splash screen into the first race of the easy league, past the
+    /// countdown. With two pads both join.
+    /// </summary>
+    public static void ToRace(this World world, int pads = 1)
+    {
+        world.Press(1, "A");
+        if (pads == 2)
+        {
+            world.Press(2, "A");
+        }
+        world.Press(1, "Start");
+        world.Press(1, "DPadDown");
+        world.Press(1, "A");
+        world.Press(1, "A");
+        world.Press(1, "A");
+        world.RunWhile(World.gameStates.gameRace, 400, () => world.Get<bool>("countDown"));
+    }
+
+    /// <summary>
     /// Runs frames without drawing until the state is no longer the given one.
     /// </summary>
-    public static int RunWhile(this World world, World.gameStates state, int limit)
+    public static int RunWhile(this World world, World.gameStates state, int limit, Func<bool> also = null)
     {
         int frames = 0;
-        while (State == state && frames < limit)
+        while (State == state && frames < limit && (also == null || also()))
         {
             world.Frames(1, false);
             frames++;

@@ -1,0 +1,22 @@
+public class PauseTests
+{
+    [Fact]
+    public void StartHeldInARacePausesOnceAndResumeAndQuitWork()
+    {
+        Harness.Play(1, world =>
+        {
+            world.ToRace();
+            Menu menu = world.Get<Menu>("gameMenu");
+            world.Press(1, "Start", 8);
+            world.Frames(10);
+            Assert.Equal(World.gameStates.paused, Harness.State);
+            Assert.Equal(5, menu.GetCurrentMenuCode());
+            world.Press(1, "A");
+            Assert.Equal(World.gameStates.gameRace, Harness.State);
+            world.Press(1, "Start");
+            world.Press(1, "DPadDown");
+            world.Press(1, "A");
+            Assert.Equal(World.gameStates.mainMenu, Harness.State);
+        });
+    }
+}
