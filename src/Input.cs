@@ -20,11 +20,12 @@ namespace BurningRubber
         PlayerIndex playerTwo;
 
         /// <summary>
-        /// Shared edge latch for menu and pause input. The first watched key or button sets it, and
-        /// each method clears it only when all of its watched inputs are released. So only one
-        /// event fires per press, even across keyboard and pads.
+        /// Shared edge latch for the pads' menu and pause input. The first watched button sets it,
+        /// and each method clears it only when all of its watched inputs are released. So only one
+        /// event fires per press, even across pads. keyBoardLock does the same for the keys, so a
+        /// pad left idle cannot clear it while a key is held.
         /// </summary>
-        private bool KeyPressed;
+        private bool KeyPressed, keyBoardLock;
         /// <summary>
         /// True while that player's handbrake is held. This lets the skid sound start only on the
         /// first frame of a hold, and lets the release be handled once.
@@ -163,11 +164,14 @@ namespace BurningRubber
         public void UpdateInput(Car playerCar, Audio gameAudio)
         {
             UpdatePlayerOneController(playerCar, gameAudio);
+            UpdateKeyBoard(playerCar, gameAudio);
+            UpdateMouse(playerCar);
         }
 
         public void UpdatePlayerTwoInput(Car playerCar, Audio gameAudio)
         {
             UpdatePlayerTwoController(playerCar, gameAudio);
+            UpdatePlayerTwoKeyBoard(playerCar, gameAudio);
         }
 
         /// <summary>
@@ -277,74 +281,74 @@ namespace BurningRubber
         /// <summary>
         /// Menu keys map to the same event codes as the pad buttons: Enter 8001 like A, arrows
         /// 8002/8003/8006/8007 like the D-pad, and so on. When several keys go down in one frame,
-        /// only the first in this order fires, because each sets KeyPressed.
+        /// only the first in this order fires, because each sets keyBoardLock.
         /// </summary>
         public void UpdateMenuKeyBoard()
         {
             keyboardState = Keyboard.GetState();
-            if (keyboardState.IsKeyDown(Keys.Escape) && KeyPressed == false)
+            if (keyboardState.IsKeyDown(Keys.Escape) && keyBoardLock == false)
             {
-                KeyPressed = true;
+                keyBoardLock = true;
                 itemEventQue.AddItem(8012);
             }
-            if (keyboardState.IsKeyDown(Keys.H) && KeyPressed == false)
+            if (keyboardState.IsKeyDown(Keys.H) && keyBoardLock == false)
             {
-                KeyPressed = true;
+                keyBoardLock = true;
                 itemEventQue.AddItem(1);
             }
-            if (keyboardState.IsKeyDown(Keys.Enter) && KeyPressed == false)
+            if (keyboardState.IsKeyDown(Keys.Enter) && keyBoardLock == false)
             {
-                KeyPressed = true;
+                keyBoardLock = true;
                 itemEventQue.AddItem(8001);
             }
-            if (keyboardState.IsKeyDown(Keys.Down) && KeyPressed == false)
+            if (keyboardState.IsKeyDown(Keys.Down) && keyBoardLock == false)
             {
-                KeyPressed = true;
+                keyBoardLock = true;
                 itemEventQue.AddItem(8002);
             }
-            if (keyboardState.IsKeyDown(Keys.Left) && KeyPressed == false)
+            if (keyboardState.IsKeyDown(Keys.Left) && keyBoardLock == false)
             {
-                KeyPressed = true;
+                keyBoardLock = true;
                 itemEventQue.AddItem(8006);
             }
-            if (keyboardState.IsKeyDown(Keys.Right) && KeyPressed == false)
+            if (keyboardState.IsKeyDown(Keys.Right) && keyBoardLock == false)
             {
-                KeyPressed = true;
+                keyBoardLock = true;
                 itemEventQue.AddItem(8007);
             }
-            if (keyboardState.IsKeyDown(Keys.Up) && KeyPressed == false)
+            if (keyboardState.IsKeyDown(Keys.Up) && keyBoardLock == false)
             {
-                KeyPressed = true;
+                keyBoardLock = true;
                 itemEventQue.AddItem(8003);
             }
-            if (keyboardState.IsKeyDown(Keys.Y) && KeyPressed == false)
+            if (keyboardState.IsKeyDown(Keys.Y) && keyBoardLock == false)
             {
-                KeyPressed = true;
+                keyBoardLock = true;
                 itemEventQue.AddItem(8005);
             }
-            if (keyboardState.IsKeyDown(Keys.X) && KeyPressed == false)
+            if (keyboardState.IsKeyDown(Keys.X) && keyBoardLock == false)
             {
-                KeyPressed = true;
+                keyBoardLock = true;
                 itemEventQue.AddItem(8004);
             }
-            if (keyboardState.IsKeyDown(Keys.B) && KeyPressed == false)
+            if (keyboardState.IsKeyDown(Keys.B) && keyBoardLock == false)
             {
-                KeyPressed = true;
+                keyBoardLock = true;
                 itemEventQue.AddItem(8008);
             }
-            if (keyboardState.IsKeyDown(Keys.K) && KeyPressed == false)
+            if (keyboardState.IsKeyDown(Keys.K) && keyBoardLock == false)
             {
-                KeyPressed = true;
+                keyBoardLock = true;
                 itemEventQue.AddItem(8009);
             }
-            if (keyboardState.IsKeyDown(Keys.L) && KeyPressed == false)
+            if (keyboardState.IsKeyDown(Keys.L) && keyBoardLock == false)
             {
-                KeyPressed = true;
+                keyBoardLock = true;
                 itemEventQue.AddItem(8010);
             }
-            if (keyboardState.IsKeyDown(Keys.S) && KeyPressed == false)
+            if (keyboardState.IsKeyDown(Keys.S) && keyBoardLock == false)
             {
-                KeyPressed = true;
+                keyBoardLock = true;
                 itemEventQue.AddItem(8020);
             }
             // The latch is cleared only when every key above is up. A key added to the list above
@@ -355,7 +359,7 @@ namespace BurningRubber
                 && keyboardState.IsKeyUp(Keys.Right) && keyboardState.IsKeyUp(Keys.Left) && keyboardState.IsKeyUp(Keys.B) && keyboardState.IsKeyUp(Keys.H)
                 && keyboardState.IsKeyUp(Keys.S))
             {
-                KeyPressed = false;
+                keyBoardLock = false;
             }
 
         }
@@ -393,14 +397,14 @@ namespace BurningRubber
 
         /// <summary>
         /// Player one keyboard driving: D and A steer, W accelerates, S decelerates, Space is the
-        /// handbrake and Escape pauses. Escape sends 8012 once per press through KeyPressed.
+        /// handbrake and Escape pauses. Escape sends 8012 once per press through keyBoardLock.
         /// </summary>
         public void UpdateKeyBoard(Car playerCar, Audio gameAudio)
         {
             keyboardState = Keyboard.GetState();
-            if (keyboardState.IsKeyDown(Keys.Escape) && KeyPressed == false)
+            if (keyboardState.IsKeyDown(Keys.Escape) && keyBoardLock == false)
             {
-                KeyPressed = true;
+                keyBoardLock = true;
                 itemEventQue.AddItem(8012);
             }
             // While Space is held, each branch returns early. So steering, accelerating, braking
@@ -461,9 +465,10 @@ namespace BurningRubber
             {
                 playerCar.Decelerate();
             }
-            // The handbrake is released on the first frame Space is up. This is safe only because
-            // the Space branch above always returns before reaching this line.
-            if (pOneHandBreak == true && keyboardState.IsKeyUp(Keys.Space))
+            // The handbrake is released on the first frame Space and the pad's left trigger are
+            // up. This is safe only because the Space branch above always returns before reaching
+            // this line.
+            if (pOneHandBreak == true && keyboardState.IsKeyUp(Keys.Space) && padState1.Triggers.Left <= 0)
             {
                 pOneHandBreak = false;
                 playerCar.HandBreak(0f, false);
@@ -473,21 +478,21 @@ namespace BurningRubber
             // keyboard.
             if (keyboardState.IsKeyUp(Keys.Escape) && keyboardState.IsKeyUp(Keys.P))
             {
-                KeyPressed = false;
+                keyBoardLock = false;
             }
         }
 
         public void UpdatePlayerTwoKeyBoard(Car playerCar, Audio gameAudio)
         {
             keyboardState = Keyboard.GetState();
-            if (keyboardState.IsKeyDown(Keys.Escape) && KeyPressed == false)
+            if (keyboardState.IsKeyDown(Keys.Escape) && keyBoardLock == false)
             {
-                KeyPressed = true;
+                keyBoardLock = true;
                 itemEventQue.AddItem(8000);
             }
-            if (keyboardState.IsKeyDown(Keys.P) && KeyPressed == false)
+            if (keyboardState.IsKeyDown(Keys.P) && keyBoardLock == false)
             {
-                KeyPressed = true;
+                keyBoardLock = true;
                 itemEventQue.AddItem(14);
             }
             //***********************************************UPDATE CAR 2 **************************************************
@@ -529,14 +534,14 @@ namespace BurningRubber
             {
                 playerCar.Decelerate();
             }
-            if (pTwohandBreak == true && keyboardState.IsKeyUp(Keys.Space))
+            if (pTwohandBreak == true && keyboardState.IsKeyUp(Keys.Space) && padState2.Triggers.Left <= 0)
             {
                 pTwohandBreak = false;
                 playerCar.HandBreak(0f, false);
             }
             if (keyboardState.IsKeyUp(Keys.Escape) && keyboardState.IsKeyUp(Keys.P))
             {
-                KeyPressed = false;
+                keyBoardLock = false;
             }
         }
 
@@ -547,6 +552,7 @@ namespace BurningRubber
         /// </summary>
         public void UpdateMenuControllerPlayerOne()
         {
+            UpdateMenuKeyBoard();
             padState1 = GamePad.GetState(playerOne);
             if (padState1.Buttons.LeftShoulder == ButtonState.Pressed && KeyPressed == false)
             {
@@ -693,6 +699,7 @@ namespace BurningRubber
         /// </summary>
         public void UpdateMenuControllerPlayerTwo()
         {
+            UpdateMenuKeyBoard();
             padState2 = GamePad.GetState(playerTwo);
             if (padState2.Buttons.Back == ButtonState.Pressed && KeyPressed == false)
             {
@@ -849,6 +856,7 @@ namespace BurningRubber
             }
             else
             {
+                UpdateMenuKeyBoard();
                 padState1 = GamePad.GetState(playerOne);
                 padState2 = GamePad.GetState(playerTwo);
                 // This shared mode reads no Back, shoulder or Start presses, so those events
@@ -1095,7 +1103,7 @@ namespace BurningRubber
             }
             if (pOneHandBreak == true)
             {
-                if (padState1.Triggers.Left <= 0)
+                if (padState1.Triggers.Left <= 0 && keyboardState.IsKeyUp(Keys.Space))
                 {
                     pOneHandBreak = false;
                     //Stop Spinning
@@ -1196,10 +1204,10 @@ namespace BurningRubber
                 playerCar.Accelerate();
             }
             // Reached only without brake input, because the brake branch returns. The handbrake is
-            // then released on the first frame the trigger reads 0.
+            // then released on the first frame the trigger reads 0 and Space is up.
             if (pTwohandBreak == true)
             {
-                if (padState2.Triggers.Left <= 0)
+                if (padState2.Triggers.Left <= 0 && keyboardState.IsKeyUp(Keys.Space))
                 {
                     pTwohandBreak = false;
                     //Stop Spinning

@@ -60,6 +60,9 @@ static class Harness
         }
     }
 
+    [System.Runtime.InteropServices.DllImport("libSDL2-2.0.so.0")]
+    private static extern void SDL_ShowWindow(IntPtr window);
+
     private static World Start(int pads)
     {
         typeof(StateMachine).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
@@ -73,6 +76,8 @@ static class Harness
         VirtualPads.Attach(pads);
         world.IsFixedTimeStep = false;
         world.Frames(2);
+        // The game loop shows the window when it starts; frame by frame nothing does.
+        SDL_ShowWindow(world.Window.Handle);
         return world;
     }
 
@@ -106,6 +111,39 @@ static class Harness
     }
 
     /// <summary>
+    /// Real keyboard and mouse input through the X server the game's window is on: xdotool's
+    /// command (key, keydown, keyup, mousedown, mouseup) on the game's focused window, then a few
+    /// frames for SDL to read it.
+    /// </summary>
+    public static void Input(this World world, string command, string what)
+    {
+        Xdotool("search --name ^Game$ windowfocus --sync mousemove --window %1 600 400");
+        Xdotool(command + " " + what);
+        for (int i = 0; i < 6; i++)
+        {
+            Thread.Sleep(15);
+            world.Frames(1);
+        }
+    }
+
+    /// <summary>
+    /// Presses a key for a few frames, then lets it go.
+    /// </summary>
+    public static void Key(this World world, string key)
+    {
+        world.Input("keydown", key);
+        world.Input("keyup", key);
+    }
+
+    private static void Xdotool(string arguments)
+    {
+        using (System.Diagnostics.Process process = System.Diagnostics.Process.Start("xdotool", arguments))
+        {
+            process.WaitForExit();
+        }
+    }
+
+    /// <summary>
     /// Takes the game from the splash screen into the first race of the easy league, past the
     /// countdown. With two pads both join.
     /// </summary>
@@ -122,6 +160,14 @@ static class Harness
         world.Press(1, "A");
         world.Press(1, "A");
         world.RunWhile(World.gameStates.gameRace, 400, () => world.Get<bool>("countDown"));
+    }
+
+    /// <summary>
+    /// Runs the race until car's weapons are free, 300 frames in, and it is on the road.
+    /// </summary>
+    public static void WeaponsFree(this World world, Car car)
+    {
+        world.RunWhile(World.gameStates.gameRace, 2000, () => car.Get<int>("startImmunity") < 300 || !car.IsActive);
     }
 
     /// <summary>
