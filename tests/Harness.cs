@@ -184,6 +184,39 @@ static class Harness
         return frames;
     }
 
+    /// <summary>
+    /// Runs a test in the full game, as if it had been bought.
+    /// </summary>
+    public static void FullGame(Action test)
+    {
+        Microsoft.Xna.Framework.GamerServices.Guide.IsTrialMode = false;
+        try
+        {
+            test();
+        }
+        finally
+        {
+            Microsoft.Xna.Framework.GamerServices.Guide.IsTrialMode = true;
+        }
+    }
+
+    /// <summary>
+    /// Calls a private method of the target.
+    /// </summary>
+    public static object Call(this object target, string method, params object[] arguments)
+    {
+        return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(target, arguments);
+    }
+
+    /// <summary>
+    /// Whether the game has asked the platform to close its window and stop.
+    /// </summary>
+    public static bool Exiting(World world)
+    {
+        object platform = typeof(Game).GetField("Platform", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(world);
+        return platform.Get<int>("_isExiting") > 0;
+    }
+
     public static T Get<T>(this object target, string field)
     {
         for (System.Type type = target.GetType(); type != null; type = type.BaseType)
