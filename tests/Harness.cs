@@ -144,10 +144,10 @@ static class Harness
     }
 
     /// <summary>
-    /// Takes the game from the splash screen into the first race of the easy league, past the
-    /// countdown. With two pads both join.
+    /// Takes the game from the splash screen into a race of the easy league, on track 1 unless
+    /// another is given, past the countdown. With two pads both join.
     /// </summary>
-    public static void ToRace(this World world, int pads = 1)
+    public static void ToRace(this World world, int pads = 1, int track = 1)
     {
         world.Press(1, "A");
         if (pads == 2)
@@ -157,6 +157,11 @@ static class Harness
         world.Press(1, "Start");
         world.Press(1, "DPadDown");
         world.Press(1, "A");
+        if (track != 1)
+        {
+            // The league starts on track 1; a test may have it load another track instead.
+            world.Get<Menu>("gameMenu").GetType().GetField("trackNumber", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(world.Get<Menu>("gameMenu"), track);
+        }
         world.Press(1, "A");
         world.Press(1, "A");
         world.RunWhile(World.gameStates.gameRace, 400, () => world.Get<bool>("countDown"));

@@ -1,13 +1,14 @@
+using Microsoft.Xna.Framework;
+
 public class RaceTests
 {
     [Fact]
-    public void ARaceOnTrackOneRunsToTheRaceScore()
+    public void ALeagueStartsThroughInfoLoadingWaitingAndTheStartLights()
     {
         Harness.Play(1, world =>
         {
             world.Press(1, "A");
             world.Press(1, "Start");
-            Assert.Equal(World.gameStates.mainMenu, Harness.State);
             world.Press(1, "DPadDown");
             world.Press(1, "A");
             Assert.Equal(World.gameStates.gameInfo, Harness.State);
@@ -15,20 +16,110 @@ public class RaceTests
             Assert.Equal(World.gameStates.loadingWait, Harness.State);
             world.Press(1, "A");
             Assert.Equal(World.gameStates.gameRace, Harness.State);
+            Assert.True(world.Get<bool>("countDown"));
+            Car computer = world.Get<Car[]>("carList")[1];
+            Vector2 grid = computer.GetPosition();
+            StartLight lights = world.Get<StartLight>("startLight");
+            int before = lights.GetSource().X;
+            world.Frames(130, false);
+            Assert.True(lights.GetSource().X > before);
+            Assert.Equal(grid, computer.GetPosition());
+            world.RunWhile(World.gameStates.gameRace, 400, () => world.Get<bool>("countDown"));
+            world.Frames(60, false);
+            Assert.NotEqual(grid, computer.GetPosition());
+        });
+    }
+
+    [Fact]
+    public void ThePadDrivesThePlayersCarAndTheCameraFollows()
+    {
+        Harness.Play(1, world =>
+        {
+            world.ToRace();
+            Car player = world.Get<Car[]>("carList")[0];
+            // Let the grid get away first.
+            world.Frames(150, false);
+            VirtualPads.Set(1, "RightTrigger", 1f);
+            world.Frames(20);
+            float speed = player.GetAcceleration();
+            Assert.True(speed > 0);
+            VirtualPads.Set(1, "RightTrigger", 0f);
+            world.Press(1, "B", 6);
+            Assert.True(player.GetAcceleration() < speed);
+            float heading = player.IsCarRotation;
+            VirtualPads.Set(1, "LeftStickX", 1f);
+            world.Frames(5);
+            Assert.True(player.IsCarRotation > heading);
+            VirtualPads.Set(1, "LeftStickX", 0f);
+            VirtualPads.Set(1, "LeftTrigger", 1f);
+            world.Frames(2);
+            Assert.True(world.Get<Input>("gameInput").Get<bool>("pOneHandBreak"));
+            VirtualPads.Set(1, "LeftTrigger", 0f);
+            world.Frames(2);
+            Camera camera = world.Get<Camera>("gameCameraPlayerOne");
+            Assert.Equal(player.GetPosition().X, camera.Get<Vector3>("cameraPosition").X);
+            Assert.Equal(player.GetPosition().Y, camera.Get<Vector3>("cameraPosition").Y);
+        });
+    }
+
+    [Fact]
+    public void ComputerCarsTakeBothBranchesCountTheirLapsFireAndFinish()
+    {
+        Harness.Play(1, world =>
+        {
+            world.ToRace(1, 3);
             Car[] cars = world.Get<Car[]>("carList");
-            var sw = System.Diagnostics.Stopwatch.StartNew();
-            int frames = 0;
-            while (Harness.State == World.gameStates.gameRace && frames < 4000)
+            HashSet<int>[] visited = new HashSet<int>[cars.Length];
+            for (int i = 0; i < cars.Length; i++)
+            {
+                visited[i] = new HashSet<int>();
+            }
+            bool fired = false;
+            while (Harness.State == World.gameStates.gameRace)
             {
                 world.Frames(1, false);
-                frames++;
-                if (frames % 100 == 0 || Harness.State != World.gameStates.gameRace)
+                for (int i = 1; i < cars.Length; i++)
                 {
-                    Console.WriteLine(frames + " " + sw.ElapsedMilliseconds + " " + string.Join(",", cars.Select(c => c.IsLapCounter + ":" + c.GetCurrentWayPoint(false) + ":" + (int)c.GetPosition().X + "/" + (int)c.GetPosition().Y + (c.IsActive ? "" : "x") + c.IsHealth)));
+                    visited[i].Add(cars[i].GetCurrentWayPoint(false));
+                    fired |= cars[i].GetWeaponAmount(0) + cars[i].GetWeaponAmount(1) < 20;
                 }
             }
-            Console.WriteLine(frames + " frames " + sw.ElapsedMilliseconds);
             Assert.Equal(World.gameStates.raceEnd, Harness.State);
+            Assert.Contains(cars, car => car.IsComputer && car.IsLapCounter == 0);
+            Assert.True(fired);
+            for (int i = 1; i < cars.Length; i++)
+            {
+                // Cars 1 to 3 take path 1 (waypoints 2 and 4), the rest path 2 (3 and 5).
+                Assert.DoesNotContain(i < 4 ? 3 : 2, visited[i]);
+                Assert.DoesNotContain(i < 4 ? 5 : 4, visited[i]);
+            }
+            Assert.Contains(cars.Skip(1).Take(3), car => visited[car.GetEntityID()].Contains(4));
+            Assert.Contains(cars.Skip(4), car => visited[car.GetEntityID()].Contains(5));
+        });
+    }
+
+    [Fact]
+    public void ARaceEndsOnTheRaceScoresThenTheLeagueTableWithPoints()
+    {
+        Harness.Play(1, world =>
+        {
+            world.ToRace();
+            world.RunWhile(World.gameStates.gameRace, 6000);
+            Assert.Equal(World.gameStates.raceEnd, Harness.State);
+            world.RunWhile(World.gameStates.raceEnd, 300);
+            Menu menu = world.Get<Menu>("gameMenu");
+            Assert.Equal(World.gameStates.raceScore, Harness.State);
+            Assert.Equal(1, menu.GetCurrentMenuCode());
+            Car[] cars = world.Get<Car[]>("carList");
+            Assert.Equal(Enumerable.Range(1, 10), cars.Select(car => car.IsRacePosition).OrderBy(p => p));
+            world.Frames(2);
+            world.Press(1, "A");
+            Assert.Equal(World.gameStates.leagueScore, Harness.State);
+            Assert.Equal(2, menu.GetCurrentMenuCode());
+            Assert.Equal(15, cars.Sum(car => car.IsLeaguePoints));
+            Assert.Equal(Enumerable.Range(1, 10), cars.Select(car => car.IsLeaguePosition).OrderBy(p => p));
+            Car leader = cars.Single(car => car.IsLeaguePosition == 1);
+            Assert.Equal(5, leader.IsLeaguePoints);
         });
     }
 }
