@@ -90,7 +90,7 @@ static class VirtualPads
 
     /// <summary>
     /// Sets a control of pad (1 for the first): a button is pressed for any value but 0, a
-    /// trigger or stick axis is set to value, from -1 to 1.
+    /// trigger is set to value from 0 to 1, the stick from -1 to 1.
     /// </summary>
     public static void Set(int pad, string control, float value)
     {
@@ -98,9 +98,14 @@ static class VirtualPads
         {
             SDL_JoystickSetVirtualButton(pads[pad - 1], buttons[control], (byte)(value != 0 ? 1 : 0));
         }
-        else
+        else if (axes[control] < 4)
         {
             SDL_JoystickSetVirtualAxis(pads[pad - 1], axes[control], (short)(Math.Clamp(value, -1f, 1f) * 32767));
+        }
+        else
+        {
+            // SDL reads a trigger's whole range, -32768 to 32767, as 0 to 1.
+            SDL_JoystickSetVirtualAxis(pads[pad - 1], axes[control], (short)(Math.Clamp(value, 0f, 1f) * 65535 - 32768));
         }
     }
 

@@ -19,4 +19,21 @@ public class PauseTests
             Assert.Equal(World.gameStates.mainMenu, Harness.State);
         });
     }
+
+    [Fact]
+    public void AnUnpluggedPadPausesTheRace()
+    {
+        Harness.Play(1, world =>
+        {
+            world.ToRace();
+            ((List<IntPtr>)typeof(VirtualPads).GetField("pads", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
+            SDL_JoystickDetachVirtual(0);
+            world.Frames(3);
+            Assert.Equal(World.gameStates.paused, Harness.State);
+            Assert.Equal(5, world.Get<Menu>("gameMenu").GetCurrentMenuCode());
+        });
+    }
+
+    [System.Runtime.InteropServices.DllImport("libSDL2-2.0.so.0")]
+    private static extern int SDL_JoystickDetachVirtual(int deviceIndex);
 }

@@ -1,0 +1,39 @@
+using Microsoft.Xna.Framework;
+
+public class TrainTests
+{
+    [Fact]
+    public void TheTrainCrossesTrackThreeWrecksACarInItsWayAndComesBack()
+    {
+        Harness.Play(1, world =>
+        {
+            world.ToRace(1, 3);
+            Assert.True(world.Get<bool>("hasTrain"));
+            Train train = world.Get<Train>("train");
+            Car[] cars = world.Get<Car[]>("carList");
+            Vector2 start = train.Get<Vector2>("startPosition");
+            Assert.Equal(new Vector2(384, -1000), start);
+            world.RunWhile(World.gameStates.gameRace, 300, () => train.GetPosition().Y < 60);
+            Assert.True(train.GetPosition().Y > start.Y);
+
+            // A car parked on the line ahead of the train is wrecked when it arrives.
+            Car victim = cars.First(car => car.IsComputer && car.IsActive);
+            Vector2 onTheLine = new Vector2(384, train.GetPosition().Y + 150);
+            int health = victim.IsHealth;
+            System.Reflection.FieldInfo position = typeof(Car).GetField("carPosition", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            for (int i = 0; i < 40 && victim.IsActive; i++)
+            {
+                position.SetValue(victim, onTheLine);
+                world.Frames(1, false);
+            }
+            Assert.False(victim.IsActive);
+            Assert.True(victim.IsHealth < health);
+
+            world.RunWhile(World.gameStates.gameRace, 400, () => train.IsActive);
+            Assert.False(train.IsActive);
+            world.RunWhile(World.gameStates.gameRace, 200, () => !train.IsActive);
+            Assert.True(train.IsActive);
+            Assert.Equal(start, train.GetPosition());
+        });
+    }
+}
