@@ -168,6 +168,16 @@ static class Harness
     }
 
     /// <summary>
+    /// Runs frames until the event queue has taken the given code: it takes one event a frame,
+    /// and crash sounds can queue ahead of a press.
+    /// </summary>
+    public static void Settle(this World world, int code)
+    {
+        List<int> queue = world.Get<EventQue>("itemEventQue").Get<List<int>>("eventQue");
+        world.RunWhile(State, 1000, () => queue.Contains(code));
+    }
+
+    /// <summary>
     /// Runs the race until car's weapons are free, 300 frames in, and it is on the road.
     /// </summary>
     public static void WeaponsFree(this World world, Car car)

@@ -25,8 +25,10 @@ public class KeyboardTests
             world.WeaponsFree(player);
             world.Input("mousedown", "1");
             world.Input("mouseup", "1");
+            world.Settle(11);
             Assert.Equal(3, player.Get<int>("frontMissiles"));
             world.Key("Escape");
+            world.Settle(8012);
             Assert.Equal(World.gameStates.paused, Harness.State);
         });
     }

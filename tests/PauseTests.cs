@@ -8,12 +8,14 @@ public class PauseTests
             world.ToRace();
             Menu menu = world.Get<Menu>("gameMenu");
             world.Press(1, "Start", 8);
+            world.Settle(8012);
             world.Frames(10);
             Assert.Equal(World.gameStates.paused, Harness.State);
             Assert.Equal(5, menu.GetCurrentMenuCode());
             world.Press(1, "A");
             Assert.Equal(World.gameStates.gameRace, Harness.State);
             world.Press(1, "Start");
+            world.Settle(8012);
             world.Press(1, "DPadDown");
             world.Press(1, "A");
             Assert.Equal(World.gameStates.mainMenu, Harness.State);

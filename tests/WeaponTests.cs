@@ -18,14 +18,17 @@ public class WeaponTests
                 player.BuyWeapon(item, prices, audio);
             }
             world.Press(1, "RightShoulder");
+            world.Settle(11);
             Assert.Equal(3, player.GetWeaponAmount(0));
             world.Press(1, "LeftShoulder");
+            world.Settle(12);
             Assert.Equal(3, player.GetWeaponAmount(1));
             // Shop keys 18 to 21 put homing missiles, mines, super mines and turbo up front.
             for (int shopKey = 18; shopKey <= 21; shopKey++)
             {
                 player.SetFrontWeapon(shopKey);
                 world.Press(1, "RightShoulder");
+                world.Settle(11);
             }
             for (int item = 2; item <= 5; item++)
             {
