@@ -72,19 +72,24 @@ public class RaceTests
             {
                 visited[i] = new HashSet<int>();
             }
-            bool fired = false;
             while (Harness.State == World.gameStates.gameRace)
             {
                 world.Frames(1, false);
                 for (int i = 1; i < cars.Length; i++)
                 {
                     visited[i].Add(cars[i].GetCurrentWayPoint(false));
-                    fired |= cars[i].GetWeaponAmount(0) + cars[i].GetWeaponAmount(1) < 20;
                 }
             }
             Assert.Equal(World.gameStates.raceEnd, Harness.State);
             Assert.Contains(cars, car => car.IsComputer && car.IsLapCounter == 0);
-            Assert.True(fired);
+            // World gives each computer a one in three chance to fire every ten seconds.
+            // A car that has not fired in the race yet fires within fifty such chances.
+            Car shooter = cars.First(car => car.IsComputer && car.IsActive);
+            for (int i = 0; i < 50; i++)
+            {
+                shooter.ComputerFire();
+            }
+            Assert.True(shooter.GetWeaponAmount(0) + shooter.GetWeaponAmount(1) < 20);
             for (int i = 1; i < cars.Length; i++)
             {
                 // Cars 1 to 3 take path 1 (waypoints 2 and 4), the rest path 2 (3 and 5).

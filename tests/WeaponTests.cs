@@ -37,14 +37,18 @@ public class WeaponTests
             Assert.Contains(world.Get<Projectile[]>("projectileList"), projectile => projectile.GetActive());
 
             // A missile fired straight at a car wrecks it; the wreck comes back later.
+            player.SetFrontWeapon(16);
             Car target = cars.First(car => car.IsComputer && car.IsActive && !car.Get<bool>("spawnImmune"));
-            Vector2 ahead = player.GetPosition() + 90 * new Vector2((float)Math.Cos(player.IsCarRotation), (float)Math.Sin(player.IsCarRotation));
+            System.Reflection.FieldInfo position = typeof(Car).GetField("carPosition", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             int health = target.IsHealth;
             for (int shot = 0; shot < 3 && target.IsActive; shot++)
             {
-                target.GetType().BaseType.GetField("carPosition", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(target, ahead);
-                player.FireWeapon(false);
-                world.Frames(12, false);
+                player.FireWeapon(true);
+                for (int i = 0; i < 15 && target.IsActive; i++)
+                {
+                    position.SetValue(target, player.GetPosition() + 100 * new Vector2((float)Math.Cos(player.IsCarRotation), (float)Math.Sin(player.IsCarRotation)));
+                    world.Frames(1, false);
+                }
             }
             Assert.False(target.IsActive);
             Assert.True(target.IsHealth < health);
