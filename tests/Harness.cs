@@ -63,6 +63,14 @@ static class Harness
     [System.Runtime.InteropServices.DllImport("libSDL2-2.0.so.0")]
     private static extern void SDL_ShowWindow(IntPtr window);
 
+    /// <summary>
+    /// Empties the stand-in's list of pads once SDL has let them go.
+    /// </summary>
+    public static void ForgetPads()
+    {
+        ((List<IntPtr>)typeof(VirtualPads).GetField("pads", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+    }
+
     private static World Start(int pads)
     {
         typeof(StateMachine).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
@@ -72,7 +80,7 @@ static class Harness
         Microsoft.Xna.Framework.Audio.SoundEffect.Initialize();
         World world = new World();
         // The last game's SDL_Quit took its pads away.
-        ((List<IntPtr>)typeof(VirtualPads).GetField("pads", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+        ForgetPads();
         VirtualPads.Attach(pads);
         world.IsFixedTimeStep = false;
         world.Frames(2);
@@ -144,10 +152,9 @@ static class Harness
     }
 
     /// <summary>
-    /// Takes the game from the splash screen into a race of the easy league, on track 1 unless
-    /// another is given, past the countdown. With two pads both join.
+    /// Joins the pads on the splash screen and goes on to the main menu.
     /// </summary>
-    public static void ToRace(this World world, int pads = 1, int track = 1)
+    public static void ToMainMenu(this World world, int pads = 1)
     {
         world.Press(1, "A");
         if (pads == 2)
@@ -155,12 +162,21 @@ static class Harness
             world.Press(2, "A");
         }
         world.Press(1, "Start");
+    }
+
+    /// <summary>
+    /// Takes the game from the splash screen into a race of the easy league, on track 1 unless
+    /// another is given, past the countdown. With two pads both join.
+    /// </summary>
+    public static void ToRace(this World world, int pads = 1, int track = 1)
+    {
+        world.ToMainMenu(pads);
         world.Press(1, "DPadDown");
         world.Press(1, "A");
         if (track != 1)
         {
             // The league starts on track 1; a test may have it load another track instead.
-            world.Get<Menu>("gameMenu").GetType().GetField("trackNumber", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(world.Get<Menu>("gameMenu"), track);
+            world.Get<Menu>("gameMenu").Set("trackNumber", track);
         }
         world.Press(1, "A");
         world.Press(1, "A");
@@ -240,6 +256,23 @@ static class Harness
             if (info != null)
             {
                 return (T)info.GetValue(target);
+            }
+        }
+        throw new MissingFieldException(field);
+    }
+
+    /// <summary>
+    /// Sets a private field of the target, or of the class it derives from.
+    /// </summary>
+    public static void Set(this object target, string field, object value)
+    {
+        for (System.Type type = target.GetType(); type != null; type = type.BaseType)
+        {
+            FieldInfo info = type.GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+            if (info != null)
+            {
+                info.SetValue(target, value);
+                return;
             }
         }
         throw new MissingFieldException(field);

@@ -5,8 +5,7 @@ public class KeyboardTests
     {
         Harness.Play(1, world =>
         {
-            world.Press(1, "A");
-            world.Press(1, "Start");
+            world.ToMainMenu();
             Menu menu = world.Get<Menu>("gameMenu");
             world.Input("keydown", "Down");
             world.Frames(10);

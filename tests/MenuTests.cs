@@ -6,8 +6,7 @@ public class MenuTests
         Harness.Play(1, world =>
         {
             Menu menu = world.Get<Menu>("gameMenu");
-            world.Press(1, "A");
-            world.Press(1, "Start");
+            world.ToMainMenu();
             world.Press(1, "A");
             Assert.Equal(0, menu.Get<Microsoft.Xna.Framework.Vector2>("hButton").Y);
             world.Press(1, "DPadDown");
@@ -31,8 +30,7 @@ public class MenuTests
         });
         Harness.Play(1, world =>
         {
-            world.Press(1, "A");
-            world.Press(1, "Start");
+            world.ToMainMenu();
             for (int i = 0; i < 4; i++)
             {
                 world.Press(1, "DPadDown");
@@ -47,8 +45,7 @@ public class MenuTests
     {
         Harness.FullGame(() => Harness.Play(1, world =>
         {
-            world.Press(1, "A");
-            world.Press(1, "Start");
+            world.ToMainMenu();
             world.Press(1, "A");
             world.Press(1, "DPadDown");
             world.Press(1, "A");

@@ -28,7 +28,7 @@ public class PauseTests
         Harness.Play(1, world =>
         {
             world.ToRace();
-            ((List<IntPtr>)typeof(VirtualPads).GetField("pads", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
+            Harness.ForgetPads();
             SDL_JoystickDetachVirtual(0);
             world.Frames(3);
             Assert.Equal(World.gameStates.paused, Harness.State);

@@ -7,8 +7,7 @@ public class RaceTests
     {
         Harness.Play(1, world =>
         {
-            world.Press(1, "A");
-            world.Press(1, "Start");
+            world.ToMainMenu();
             world.Press(1, "DPadDown");
             world.Press(1, "A");
             Assert.Equal(World.gameStates.gameInfo, Harness.State);

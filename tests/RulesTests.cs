@@ -19,10 +19,9 @@ public class RulesTests
         {
             world.ToRace();
             Menu menu = world.Get<Menu>("gameMenu");
-            System.Reflection.FieldInfo track = typeof(Menu).GetField("trackNumber", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             for (int number = 1; number <= 24; number++)
             {
-                track.SetValue(menu, number);
+                menu.Set("trackNumber", number);
                 LoadTrack(world);
                 Assert.Equal(World.gameStates.loadingWait, Harness.State);
                 Assert.Equal(number == 3, world.Get<bool>("hasTrain"));
@@ -30,7 +29,7 @@ public class RulesTests
                 Assert.All(world.Get<Car[]>("carList"), car => Assert.Equal(3, car.IsLapCounter));
             }
 
-            track.SetValue(menu, 3);
+            menu.Set("trackNumber", 3);
             LoadTrack(world);
             List<WayPoint> route = world.Get<List<WayPoint>>("wayPoints");
             Assert.Equal(new[] { 0, 0, 1, 2, 1, 2, 0, 0, 0, 0 }, route.Select(point => point.IsPath));
@@ -133,7 +132,7 @@ public class RulesTests
                     Assert.Equal((float)Math.Floor(prices[item, 0] * 0.75f), prices[item, 1]);
                 }
             }
-            typeof(Menu).GetField("trackNumber", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(world.Get<Menu>("gameMenu"), 17);
+            world.Get<Menu>("gameMenu").Set("trackNumber", 17);
             world.CalculateEquipmentCost();
             Assert.InRange(prices[8, 0], 1101, 3299);
         });

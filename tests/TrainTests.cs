@@ -20,10 +20,9 @@ public class TrainTests
             Car victim = cars.First(car => car.IsComputer && car.IsActive);
             Vector2 onTheLine = new Vector2(384, train.GetPosition().Y + 150);
             int health = victim.IsHealth;
-            System.Reflection.FieldInfo position = typeof(Car).GetField("carPosition", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             for (int i = 0; i < 40 && victim.IsActive; i++)
             {
-                position.SetValue(victim, onTheLine);
+                victim.Set("carPosition", onTheLine);
                 world.Frames(1, false);
             }
             Assert.False(victim.IsActive);

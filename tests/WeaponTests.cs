@@ -39,14 +39,13 @@ public class WeaponTests
             // A missile fired straight at a car wrecks it; the wreck comes back later.
             player.SetFrontWeapon(16);
             Car target = cars.First(car => car.IsComputer && car.IsActive && !car.Get<bool>("spawnImmune"));
-            System.Reflection.FieldInfo position = typeof(Car).GetField("carPosition", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             int health = target.IsHealth;
             for (int shot = 0; shot < 3 && target.IsActive; shot++)
             {
                 player.FireWeapon(true);
                 for (int i = 0; i < 15 && target.IsActive; i++)
                 {
-                    position.SetValue(target, player.GetPosition() + 100 * new Vector2((float)Math.Cos(player.IsCarRotation), (float)Math.Sin(player.IsCarRotation)));
+                    target.Set("carPosition", player.GetPosition() + 100 * new Vector2((float)Math.Cos(player.IsCarRotation), (float)Math.Sin(player.IsCarRotation)));
                     world.Frames(1, false);
                 }
             }
