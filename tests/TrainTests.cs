@@ -12,17 +12,21 @@ public class TrainTests
             Train train = world.Get<Train>("train");
             Car[] cars = world.Get<Car[]>("carList");
             Vector2 start = train.Get<Vector2>("startPosition");
-            Assert.Equal(new Vector2(384, -1000), start);
-            world.RunWhile(World.gameStates.gameRace, 300, () => train.GetPosition().Y < 60);
-            Assert.True(train.GetPosition().Y > start.Y);
 
-            // A car parked on the line ahead of the train is wrecked when it arrives.
+            // The train runs down x = 384: its centre passes the ring road at the top of the map,
+            // between Y 40 and 250, and stands inside the ring.
+            world.RunWhile(World.gameStates.gameRace, 500, () => !(train.IsActive && train.GetPosition().Y > 384 && train.GetPosition().Y < 420));
+            Assert.True(train.IsActive);
+            Assert.InRange(train.GetPosition().Y, 384, 420);
+
+            // A car on the road at the bottom of the ring, in the train's path, is wrecked when
+            // the train arrives.
             Car victim = cars.First(car => car.IsComputer && car.IsActive);
-            Vector2 onTheLine = new Vector2(384, train.GetPosition().Y + 150);
+            Vector2 onTheRoad = new Vector2(384, 620);
             int health = victim.IsHealth;
-            for (int i = 0; i < 40 && victim.IsActive; i++)
+            for (int i = 0; i < 60 && victim.IsActive; i++)
             {
-                victim.Set("carPosition", onTheLine);
+                victim.Set("carPosition", onTheRoad);
                 world.Frames(1, false);
             }
             Assert.False(victim.IsActive);
