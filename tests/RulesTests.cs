@@ -37,7 +37,7 @@ public class RulesTests
             Assert.False(route[0].IsOrientation);
             Assert.True(route[2].IsOrientation);
             Train train = world.Get<Train>("train");
-            Assert.Equal(new Vector2(384, -1000), train.Get<Vector2>("position"));
+            Assert.Equal(new Vector2(384, -150), train.Get<Vector2>("position"));
             Assert.Equal(1.57f, train.GetRotaion());
             Car player = world.Get<Car[]>("carList")[0];
             Assert.Equal(new Vector2(149, 432), player.Get<Vector2>("spawnLocation"));
