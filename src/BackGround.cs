@@ -334,8 +334,8 @@ namespace BurningRubber
 
             if (tempExtractor.Y < dimentions.Height && tempExtractor.X < dimentions.Width)
             {
-                if (tempExtractor.X <= backgroundOne.Width &&
-                    tempExtractor.Y <= backgroundOne.Height &&
+                if (tempExtractor.X < backgroundOne.Width &&
+                    tempExtractor.Y < backgroundOne.Height &&
                     tempExtractor.X >= 0 &&
                     tempExtractor.Y >= 0 ) 
                 {
@@ -361,8 +361,8 @@ namespace BurningRubber
                 // Shifts into quadrant-local coordinates before sampling: X for the right-hand
                 // quadrants, Y for the lower ones.
                 tempExtractor.X -= dimentions.Width;
-                if (tempExtractor.X <= backgroundTwo.Width &&
-                    tempExtractor.Y <= backgroundTwo.Height &&
+                if (tempExtractor.X < backgroundTwo.Width &&
+                    tempExtractor.Y < backgroundTwo.Height &&
                     tempExtractor.X >= 0 &&
                     tempExtractor.Y >= 0)
                 {
@@ -386,8 +386,8 @@ namespace BurningRubber
             if (tempExtractor.Y >= dimentions.Height && tempExtractor.X < dimentions.Width)
             {
                 tempExtractor.Y -= dimentions.Height;
-                if (tempExtractor.X <= backgroundThree.Width &&
-                    tempExtractor.Y <= backgroundThree.Height &&
+                if (tempExtractor.X < backgroundThree.Width &&
+                    tempExtractor.Y < backgroundThree.Height &&
                     tempExtractor.X >= 0 &&
                     tempExtractor.Y >= 0)
                 {
@@ -412,8 +412,8 @@ namespace BurningRubber
             {
                 tempExtractor.X -= dimentions.Width;
                 tempExtractor.Y -= dimentions.Height;
-                if (tempExtractor.X <= backgroundFour.Width &&
-                    tempExtractor.Y <= backgroundFour.Height &&
+                if (tempExtractor.X < backgroundFour.Width &&
+                    tempExtractor.Y < backgroundFour.Height &&
                     tempExtractor.X >= 0 &&
                     tempExtractor.Y >= 0)
                 {

@@ -1645,7 +1645,7 @@ namespace BurningRubber
                         // stops at a shared point (path 0) or one on its own route.
                         while (wayPoints[currentWayPoint].IsPath != routePoints && wayPoints[currentWayPoint].IsPath != 0)
                         {
-                            currentWayPoint++;
+                            currentWayPoint = (currentWayPoint + 1) % totalWayPoints;
                         }
                     }
                     if (currentWayPoint == totalWayPoints)
@@ -1668,7 +1668,7 @@ namespace BurningRubber
                     // shared waypoint.
                     while (wayPoints[currentWayPoint].IsPath != 0)
                     {
-                        currentWayPoint++;
+                        currentWayPoint = (currentWayPoint + 1) % totalWayPoints;
                     }
                 }
 
@@ -1925,7 +1925,7 @@ namespace BurningRubber
                     homingWayPoint = currentWayPoint - 1;
                     while (wayPoints[currentWayPoint].IsPath != 0)
                     {
-                        currentWayPoint++;
+                        currentWayPoint = (currentWayPoint + 1) % totalWayPoints;
                     }
                 }
             }
@@ -1936,11 +1936,12 @@ namespace BurningRubber
                 {
                     // The previous point is kept so a computer car also skips any following
                     // waypoint at the same coordinates, so the same point is never targeted twice.
-                    Vector2 temp = new Vector2(wayPoints[currentWayPoint - 1].IsPoint.X, wayPoints[currentWayPoint - 1].IsPoint.Y);
+                    int previous = currentWayPoint > 0 ? currentWayPoint - 1 : totalWayPoints - 1;
+                    Vector2 temp = new Vector2(wayPoints[previous].IsPoint.X, wayPoints[previous].IsPoint.Y);
 
                     while ((wayPoints[currentWayPoint].IsPath != routePoints && wayPoints[currentWayPoint].IsPath != 0) ||
                         (wayPoints[currentWayPoint].IsPoint.X == temp.X && wayPoints[currentWayPoint].IsPoint.Y == temp.Y))
-                        currentWayPoint++;
+                        currentWayPoint = (currentWayPoint + 1) % totalWayPoints;
                 }
             }
 

@@ -36,7 +36,7 @@ namespace BurningRubber
             else if (carRotation < 0.0f) { carRotation += 6.28f; }
             // When the current point is on a type-2 path, or is a type-1 point right after one,
             // the approach direction is taken from two points back instead of one.
-            if (wayPoints[currentWayPoint].IsPath == 2 || (wayPoints[currentWayPoint].IsPath == 1 && wayPoints[currentWayPoint - 1].IsPath == 2))
+            if (wayPoints[currentWayPoint].IsPath == 2 || (wayPoints[currentWayPoint].IsPath == 1 && wayPoints[currentWayPoint > 0 ? currentWayPoint - 1 : totalWayPoints - 1].IsPath == 2))
             {
                 if (wayPoints[currentWayPoint].IsOrientation)
                 {

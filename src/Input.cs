@@ -212,6 +212,7 @@ namespace BurningRubber
                 if (padState1.Buttons.Start == ButtonState.Pressed && KeyPressed == false)
                 {
                     itemEventQue.AddItem(8012);
+                    KeyPressed = true;
                     // The race handler also runs in the countdown's last second: its lock keeps
                     // it from queueing this press again.
                     pOneLock = true;
@@ -231,6 +232,7 @@ namespace BurningRubber
                     if (KeyPressed == false)
                     {
                         itemEventQue.AddItem(8012);
+                        KeyPressed = true;
                         pTwoLock = true;
                     }
                 }
@@ -239,6 +241,7 @@ namespace BurningRubber
                     if (KeyPressed == false)
                     {
                         itemEventQue.AddItem(8012);
+                        KeyPressed = true;
                         pOneLock = true;
                     }
                 }

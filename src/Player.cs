@@ -525,8 +525,8 @@ namespace BurningRubber
                             {
                                 // Passing waypoint homingWayPoint + 1 moves the target to + 3,
                                 // which is two past the one just crossed. The + 2 case below moves
-                                // to + 4 by the same rule.
-                                homingWayPoint += 3;
+                                // to + 4 by the same rule. Both wrap past the last waypoint.
+                                homingWayPoint = (homingWayPoint + 3) % totalWayPoints;
                                 find = false;
                                 // base.Update still runs on every early return, so car movement is
                                 // never skipped in a frame that moves the homing target.
@@ -541,7 +541,7 @@ namespace BurningRubber
                         //check to see if the car is in the X range
                         if (System.Math.Abs(carPosition.Y - wayPoints[homingWayPoint + 1].IsPoint.Y) < (75f * 2))
                         {
-                            homingWayPoint += 3;
+                            homingWayPoint = (homingWayPoint + 3) % totalWayPoints;
                             find = false;
                             base.Update(track);
                             return;
@@ -560,7 +560,7 @@ namespace BurningRubber
                         {
                             if (System.Math.Abs(carPosition.X - wayPoints[homingWayPoint + 1].IsPoint.X) < (75f * 2))
                             {
-                                homingWayPoint += 3;
+                                homingWayPoint = (homingWayPoint + 3) % totalWayPoints;
                                 find = false;
                                 base.Update(track);
                                 return;
@@ -573,7 +573,7 @@ namespace BurningRubber
                         //check to see if the car is in the Y range
                         if (System.Math.Abs(carPosition.X - wayPoints[homingWayPoint + 1].IsPoint.X) < (75f * 2))
                         {
-                            homingWayPoint += 3;
+                            homingWayPoint = (homingWayPoint + 3) % totalWayPoints;
                             find = false;
                             base.Update(track);
                             return;
@@ -582,21 +582,21 @@ namespace BurningRubber
                 }
 
                 //the home waypoint is the second one
-                WayPoint pPointLakeDuscaleTemp3 = wayPoints[homingWayPoint + 2];
+                WayPoint pPointLakeDuscaleTemp3 = wayPoints[(homingWayPoint + 2) % totalWayPoints];
 
                 if (pPointLakeDuscaleTemp3.IsOrientation)
                 {
                     WayPoint pPointLakeDuscaleTemp4 = wayPoints[ValidateWayPointNumber(homingWayPoint + 2 - 1)];
 
                     //check if waypoint is left to right
-                    if (pPointLakeDuscaleTemp4.IsPoint.X < wayPoints[homingWayPoint + 2].IsPoint.X)
+                    if (pPointLakeDuscaleTemp4.IsPoint.X < wayPoints[(homingWayPoint + 2) % totalWayPoints].IsPoint.X)
                     {
                         //check to see if car is in the X range
-                        if (carPosition.X > wayPoints[homingWayPoint + 2].IsPoint.X)
+                        if (carPosition.X > wayPoints[(homingWayPoint + 2) % totalWayPoints].IsPoint.X)
                         {
-                            if (System.Math.Abs(carPosition.Y - wayPoints[homingWayPoint + 2].IsPoint.Y) < (75f * 2))
+                            if (System.Math.Abs(carPosition.Y - wayPoints[(homingWayPoint + 2) % totalWayPoints].IsPoint.Y) < (75f * 2))
                             {
-                                homingWayPoint += 4;
+                                homingWayPoint = (homingWayPoint + 4) % totalWayPoints;
                                 find = false;
                                 base.Update(track);
                                 return;
@@ -604,12 +604,12 @@ namespace BurningRubber
                         }
                     }
                     //check if waypoint is right to left
-                    else if (carPosition.X < wayPoints[homingWayPoint + 2].IsPoint.X)
+                    else if (carPosition.X < wayPoints[(homingWayPoint + 2) % totalWayPoints].IsPoint.X)
                     {
                         //check to see if the car is in the X range
-                        if (System.Math.Abs(carPosition.Y - wayPoints[homingWayPoint + 2].IsPoint.Y) < (75f * 2))
+                        if (System.Math.Abs(carPosition.Y - wayPoints[(homingWayPoint + 2) % totalWayPoints].IsPoint.Y) < (75f * 2))
                         {
-                            homingWayPoint += 4;
+                            homingWayPoint = (homingWayPoint + 4) % totalWayPoints;
                             find = false;
                             base.Update(track);
                             return;
@@ -621,14 +621,14 @@ namespace BurningRubber
                     WayPoint pPointLakeDuscaleTemp4 = wayPoints[ValidateWayPointNumber(homingWayPoint + 2 - 1)];
 
                     //check if waypoint is top to bottom
-                    if (pPointLakeDuscaleTemp4.IsPoint.Y < wayPoints[homingWayPoint + 2].IsPoint.Y)
+                    if (pPointLakeDuscaleTemp4.IsPoint.Y < wayPoints[(homingWayPoint + 2) % totalWayPoints].IsPoint.Y)
                     {
                         //check to see if car is in the Y range
-                        if (carPosition.Y > wayPoints[homingWayPoint + 2].IsPoint.Y)
+                        if (carPosition.Y > wayPoints[(homingWayPoint + 2) % totalWayPoints].IsPoint.Y)
                         {
-                            if (System.Math.Abs(carPosition.X - wayPoints[homingWayPoint + 2].IsPoint.X) < (75f * 2))
+                            if (System.Math.Abs(carPosition.X - wayPoints[(homingWayPoint + 2) % totalWayPoints].IsPoint.X) < (75f * 2))
                             {
-                                homingWayPoint += 4;
+                                homingWayPoint = (homingWayPoint + 4) % totalWayPoints;
                                 find = false;
                                 base.Update(track);
                                 return;
@@ -636,12 +636,12 @@ namespace BurningRubber
                         }
                     }
                     //check if waypoint is bottom to top
-                    else if (carPosition.Y < wayPoints[homingWayPoint + 2].IsPoint.Y)
+                    else if (carPosition.Y < wayPoints[(homingWayPoint + 2) % totalWayPoints].IsPoint.Y)
                     {
                         //check to see if the car is in the Y range
-                        if (System.Math.Abs(carPosition.X - wayPoints[homingWayPoint + 2].IsPoint.X) < (75f * 2))
+                        if (System.Math.Abs(carPosition.X - wayPoints[(homingWayPoint + 2) % totalWayPoints].IsPoint.X) < (75f * 2))
                         {
-                            homingWayPoint += 4;
+                            homingWayPoint = (homingWayPoint + 4) % totalWayPoints;
                             find = false;
                             base.Update(track);
                             return;
@@ -666,7 +666,7 @@ namespace BurningRubber
                         {
                             if (System.Math.Abs(carPosition.Y - wayPoints[homingWayPoint].IsPoint.Y) < (75f * 2))
                             {
-                                homingWayPoint += 2;
+                                homingWayPoint = (homingWayPoint + 2) % totalWayPoints;
                                 base.Update(track);
                                 return;
                             }
@@ -678,7 +678,7 @@ namespace BurningRubber
                         //check to see if the car is in the X range
                         if (System.Math.Abs(carPosition.Y - wayPoints[homingWayPoint].IsPoint.Y) < (75f * 2))
                         {
-                            homingWayPoint += 2;
+                            homingWayPoint = (homingWayPoint + 2) % totalWayPoints;
                             base.Update(track);
                             return;
                         }
@@ -696,7 +696,7 @@ namespace BurningRubber
                         {
                             if (System.Math.Abs(carPosition.X - wayPoints[homingWayPoint].IsPoint.X) < (75f * 2))
                             {
-                                homingWayPoint += 2;
+                                homingWayPoint = (homingWayPoint + 2) % totalWayPoints;
                                 base.Update(track);
                                 return;
                             }
@@ -708,7 +708,7 @@ namespace BurningRubber
                         //check to see if the car is in the Y range
                         if (System.Math.Abs(carPosition.X - wayPoints[homingWayPoint].IsPoint.X) < (75f * 2))
                         {
-                            homingWayPoint += 2;
+                            homingWayPoint = (homingWayPoint + 2) % totalWayPoints;
                             base.Update(track);
                             return;
                         }

@@ -305,7 +305,7 @@ namespace BurningRubber
                     {
                         // Smoke has no walls or ramps of its own, so midJump is just recalculated
                         // every frame from what lies under it.
-                        if (track.Collision(position) == 5 || track.Collision(collisionPointOne) == 4)
+                        if (track.Collision(position) == 5 || track.Collision(position) == 4)
                         {
                             midJump = true;
                         }

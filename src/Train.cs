@@ -92,9 +92,11 @@ namespace BurningRubber
             }
 
 
-            // The draw position is reset to the true position every frame before any crop shifts
-            // it. Without this, the shifts below would add up across frames.
+            // The draw position and source are reset to the true position and whole sprite every
+            // frame before any crop shifts them. Without this, the crops below would add up across
+            // frames, or a crop would stay once the train has left the covered area.
             drawPosition = position;
+            drawSource = source;
 
             // This is the front point, half the width ahead along the heading. The height term is
             // multiplied by 0, so it has no sideways offset. For example, with rotation 0 and a
@@ -103,8 +105,7 @@ namespace BurningRubber
             tempStorageVector.Y = ((source.Width * 0.5f) * (float)Math.Sin(rotation) - (source.Height * 0f) * (float)Math.Cos(rotation)) + position.Y;
 
             // These are exact float comparisons, so cropping only happens when the rotation was
-            // set to exactly 0, 1.57f, 3.14f or 4.71f. Any other angle keeps the current
-            // drawSource.
+            // set to exactly 0, 1.57f, 3.14f or 4.71f. Any other angle draws the whole sprite.
             if (rotation == 1.57f)
             {
                 // If the front is under the track, the probe walks back one pixel at a time to the
@@ -126,7 +127,7 @@ namespace BurningRubber
                             return;
                         }
                     }
-                    if (tempStorageVector.Y == position.Y - source.Width/2)
+                    if (tempStorageVector.Y <= position.Y - source.Width/2)
                     {
                         drawSource.Width = 0;
                         return;
@@ -204,44 +205,41 @@ namespace BurningRubber
             }
             else if (rotation == 3.14f)
             {
+                // The probe is clamped so it stays at or right of the map's left edge.
+                if (tempStorageVector.X < 0)
+                {
+                    tempStorageVector.X = 0;
+                }
                 if (track.TrainCollision(tempStorageVector) == true)
                 {
-                    // The probe is clamped so it stays at or right of the map's left edge.
-                    if (tempStorageVector.X < 0)
-                    {
-                        tempStorageVector.X = 0;
-                    }
-                    if (track.TrainCollision(tempStorageVector) == true)
-                    {
-                        tempStorageVector.X += 1;
-                        while (tempStorageVector.X > 0 && tempStorageVector.X < position.X + source.Width / 2)
-                        {
-                            tempStorageVector.X += 1;
-                            if (track.TrainCollision(tempStorageVector) == false)
-                            {
-                                drawSource.Width = (int)(position.X + source.Width / 2 - tempStorageVector.X);
-                                drawSource.Width--;
-                                drawSource.Height = source.Height;
-                                return;
-                            }
-                        }
-                        drawSource.Width = 0;
-                        return;
-                    }
-
                     tempStorageVector.X += 1;
-                    while (tempStorageVector.X > 0 && tempStorageVector.X < position.X + source.Width * 0.5f)
+                    while (tempStorageVector.X > 0 && tempStorageVector.X < position.X + source.Width / 2)
                     {
                         tempStorageVector.X += 1;
-
-                        if (track.TrainCollision(tempStorageVector) == true)
+                        if (track.TrainCollision(tempStorageVector) == false)
                         {
-                            drawSource.Width = Math.Abs( (int)(position.X - source.Width / 2 - tempStorageVector.X));
+                            drawSource.Width = (int)(position.X + source.Width / 2 - tempStorageVector.X);
+                            drawSource.Width--;
                             drawSource.Height = source.Height;
-                            drawSource.X =(int) (source.Width - drawSource.Width);
-                            drawPosition.X -= drawSource.X;
                             return;
                         }
+                    }
+                    drawSource.Width = 0;
+                    return;
+                }
+
+                tempStorageVector.X += 1;
+                while (tempStorageVector.X > 0 && tempStorageVector.X < position.X + source.Width * 0.5f)
+                {
+                    tempStorageVector.X += 1;
+
+                    if (track.TrainCollision(tempStorageVector) == true)
+                    {
+                        drawSource.Width = Math.Abs( (int)(position.X - source.Width / 2 - tempStorageVector.X));
+                        drawSource.Height = source.Height;
+                        drawSource.X =(int) (source.Width - drawSource.Width);
+                        drawPosition.X -= drawSource.X;
+                        return;
                     }
                 }
             }
@@ -298,19 +296,19 @@ namespace BurningRubber
             {
                 if (Carlist[i].IsActive == true && Carlist[i].IsMidJump == false && Carlist[i].IsTrainImmunity==false)
                 {
-                    if (CollisionHelper(GetPosition(), rotation, Carlist[i].GetTopRight()) == true)
+                    if (CollisionHelper(position, rotation, Carlist[i].GetTopRight()) == true)
                     {
                         Carlist[i].Explode();
                     }
-                    else if (CollisionHelper(GetPosition(), rotation, Carlist[i].GetTopLeft()) == true)
+                    else if (CollisionHelper(position, rotation, Carlist[i].GetTopLeft()) == true)
                     {
                         Carlist[i].Explode();
                     }
-                    else if (CollisionHelper(GetPosition(), rotation, Carlist[i].GetBottomRight()) == true)
+                    else if (CollisionHelper(position, rotation, Carlist[i].GetBottomRight()) == true)
                     {
                         Carlist[i].Explode();
                     }
-                    else if (CollisionHelper(GetPosition(), rotation, Carlist[i].GetBottomLeft()) == true)
+                    else if (CollisionHelper(position, rotation, Carlist[i].GetBottomLeft()) == true)
                     {
                         Carlist[i].Explode();
                     }
@@ -326,7 +324,7 @@ namespace BurningRubber
         /// </summary>
         public bool CollisionHelper(Vector2 targetCarPos, float targetcarrot, Vector2 point)
         {
-            // The center passed in is the draw position, which cropping may have shifted.
+            // The center passed in is the train's true position, which cropping never shifts.
             collisionPointStorage.X = (float)(Math.Cos( -(targetcarrot) ) * (point - targetCarPos).X - Math.Sin( -(targetcarrot) ) * (point - targetCarPos).Y) + targetCarPos.X;
             
             collisionPointStorage.Y = (float)(Math.Sin(-(targetcarrot)) * (point - targetCarPos).X + Math.Cos(-(targetcarrot)) * (point - targetCarPos).Y) + targetCarPos.Y;

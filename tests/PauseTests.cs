@@ -23,6 +23,23 @@ public class PauseTests
     }
 
     [Fact]
+    public void StartHeldInTheCountdownPausesTheRace()
+    {
+        Harness.Play(1, world =>
+        {
+            world.ToMainMenu();
+            world.Press(1, "DPadDown");
+            world.Press(1, "A");
+            world.Press(1, "A");
+            world.Press(1, "A");
+            Assert.True(world.Get<bool>("countDown"));
+            world.Press(1, "Start", 20);
+            world.Frames(10);
+            Assert.Equal(World.gameStates.paused, Harness.State);
+        });
+    }
+
+    [Fact]
     public void AnUnpluggedPadPausesTheRace()
     {
         Harness.Play(1, world =>

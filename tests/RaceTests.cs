@@ -97,6 +97,14 @@ public class RaceTests
             }
             Assert.Contains(cars.Skip(1).Take(3), car => visited[car.GetEntityID()].Contains(4));
             Assert.Contains(cars.Skip(4), car => visited[car.GetEntityID()].Contains(5));
+
+            // On a route that starts on a branch, the point before the first is the last one.
+            List<WayPoint> route = world.Get<List<WayPoint>>("wayPoints");
+            WayPoint first = route[0];
+            first.IsPath = 1;
+            route[0] = first;
+            shooter.Set("currentWayPoint", 0);
+            shooter.Update(world.Get<BackGround>("track"));
         });
     }
 

@@ -70,6 +70,9 @@ public class RulesTests
             Assert.Equal(1, ground.Collision(new Vector2(colours.Length + 1, 0)));
             Assert.Equal(4, ground.GetTrackSection(new Vector2(colours.Length, 1)));
             Assert.Equal(1, ground.Collision(new Vector2(-1, 0)));
+            // A point on the far edge of the map lies outside the right-hand quadrants' textures.
+            Assert.Equal(1, ground.Collision(new Vector2(2 * colours.Length, 0)));
+            Assert.Equal(1, ground.Collision(new Vector2(2 * colours.Length, 2)));
         });
     }
 
