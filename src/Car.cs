@@ -1648,8 +1648,6 @@ namespace BurningRubber
                             currentWayPoint = (currentWayPoint + 1) % totalWayPoints;
                         }
                     }
-                    if (currentWayPoint == totalWayPoints)
-                        currentWayPoint = 0;
 
                 }
 

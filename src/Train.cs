@@ -84,9 +84,6 @@ namespace BurningRubber
                     // keeping its current rotation.
                     position = startPosition;
                     drawPosition = position;
-                    // This restores the uncropped sprite, so a crop left over from the previous
-                    // pass does not carry into the new one.
-                    drawSource = source;
                     active = true;
                 }      
             }
