@@ -39,33 +39,33 @@ namespace BurningRubber
             // where in the initial to grab from
             source = new Rectangle(0, 0, 21, 20);
             // where on the screen to draw it
-            destination[0].X = (int)(240);
-            destination[0].Y = (int)(483);
+            destination[0].X = 240;
+            destination[0].Y = 483;
             destination[0].Width = source.Width;
             destination[0].Height = source.Height;
             // where on the screen to draw it
-            destination[1].X = (int)(465);
-            destination[1].Y = (int)(483);
+            destination[1].X = 465;
+            destination[1].Y = 483;
             destination[1].Width = source.Width;
             destination[1].Height = source.Height;
             // where on the screen to draw it
-            destination[2].X = (int)(915);
-            destination[2].Y = (int)(483);
+            destination[2].X = 915;
+            destination[2].Y = 483;
             destination[2].Width = source.Width;
             destination[2].Height = source.Height;
             // where on the screen to draw it
-            destination[3].X = (int)(690);
-            destination[3].Y = (int)(483);
+            destination[3].X = 690;
+            destination[3].Y = 483;
             destination[3].Width = source.Width;
             destination[3].Height = source.Height;
             // where on the screen to draw it
-            destination[4].X = (int)(1140);
-            destination[4].Y = (int)(483);
+            destination[4].X = 1140;
+            destination[4].Y = 483;
             destination[4].Width = source.Width;
             destination[4].Height = source.Height;
             // where on the screen to draw it
-            destination[5].X = (int)(240);
-            destination[5].Y = (int)(811);
+            destination[5].X = 240;
+            destination[5].Y = 811;
             destination[5].Width = source.Width;
             destination[5].Height = source.Height;
         }

@@ -88,7 +88,7 @@ namespace BurningRubber
 
             // engine is 0 here, so maxSpeed stays at 6. Each engine level would add 0.3, which
             // would also change the speed bar's scale.
-            maxSpeed += (float)engine * 0.3f;
+            maxSpeed += engine * 0.3f;
 
             // Laps are counted from 1. RenderHUD subtracts 1 to pick the lap image.
             lapCounter = 1;
@@ -259,7 +259,7 @@ namespace BurningRubber
             // The speed bar scales acceleration against maxSpeed + 4, so with maxSpeed 6 and a 238
             // px bar each unit of acceleration adds 23.8 px. An acceleration of 5 gives 119 px,
             // half the bar. Acceleration above maxSpeed + 4 overflows the bar.
-            temp = ((float)HUDHealthDestination.Width / ((float)maxSpeed + 4f)) * (float)acceleration;
+            temp = (HUDHealthDestination.Width / (maxSpeed + 4f)) * acceleration;
             tempRect.Width = (int)temp;
 
             spriteBatch.Draw(carHud.GetSpeedBar(), tempRect, HUDSpeedSource, Color.White);
@@ -271,7 +271,7 @@ namespace BurningRubber
             
             // Health is read as a 0 to 100 value. At a 238 px width, health 50 gives 119 px. The
             // cast to int truncates, so any health below about 0.42 draws no bar at all.
-            temp = ((float)HUDHealthDestination.Width / 100f) * (float)health;
+            temp = (HUDHealthDestination.Width / 100f) * health;
             tempRect.Width = (int)temp;
 
             spriteBatch.Draw(carHud.GetHealthBar(), tempRect, HUDHealthSource, Color.White);
@@ -327,96 +327,96 @@ namespace BurningRubber
 
             // Each component is truncated to int after scaling. With x = 0.5, X 351 becomes 175,
             // and positions can drift by up to a pixel from exact scaling.
-            temp = (float)HUDDestination.X * (float)(x);
+            temp = HUDDestination.X * x;
             HUDDestination.X = (int)temp;
 
-            temp = (float)HUDDestination.Y * (float)(y);
+            temp = HUDDestination.Y * y;
             HUDDestination.Y = (int)temp;
 
-            temp = (float)HUDDestination.Width * (float)(x);
+            temp = HUDDestination.Width * x;
             HUDDestination.Width = (int)temp;
 
-            temp = (float)HUDDestination.Height * (float)(y);
+            temp = HUDDestination.Height * y;
             HUDDestination.Height = (int)temp;
 
-            temp = (float)HUDLapDestination.X * (float)(x);
+            temp = HUDLapDestination.X * x;
             HUDLapDestination.X = (int)temp;
 
-            temp = (float)HUDLapDestination.Y * (float)(y);
+            temp = HUDLapDestination.Y * y;
             HUDLapDestination.Y = (int)temp;
 
-            temp = (float)HUDLapDestination.Width * (float)(x);
+            temp = HUDLapDestination.Width * x;
             HUDLapDestination.Width = (int)temp;
 
-            temp = (float)HUDLapDestination.Height * (float)(y);
+            temp = HUDLapDestination.Height * y;
             HUDLapDestination.Height = (int)temp;
 
-            temp = (float)HUDPositionDestination.X * (float)(x);
+            temp = HUDPositionDestination.X * x;
             HUDPositionDestination.X = (int)temp;
 
-            temp = (float)HUDPositionDestination.Y * (float)(y);
+            temp = HUDPositionDestination.Y * y;
             HUDPositionDestination.Y = (int)temp;
 
-            temp = (float)HUDPositionDestination.Width * (float)(x);
+            temp = HUDPositionDestination.Width * x;
             HUDPositionDestination.Width = (int)temp;
 
-            temp = (float)HUDPositionDestination.Height * (float)(y);
+            temp = HUDPositionDestination.Height * y;
             HUDPositionDestination.Height = (int)temp;
 
 
-            temp = (float)HUDSpeedDestination.X * (float)(x);
+            temp = HUDSpeedDestination.X * x;
             HUDSpeedDestination.X = (int)temp;
 
-            temp = (float)HUDSpeedDestination.Y * (float)(y);
+            temp = HUDSpeedDestination.Y * y;
             HUDSpeedDestination.Y = (int)temp;
 
-            temp = (float)HUDSpeedDestination.Width * (float)(x);
+            temp = HUDSpeedDestination.Width * x;
             HUDSpeedDestination.Width = (int)temp;
 
-            temp = (float)HUDSpeedDestination.Height * (float)(y);
+            temp = HUDSpeedDestination.Height * y;
             HUDSpeedDestination.Height = (int)temp;
 
-            temp = (float)HUDHealthDestination.X * (float)(x);
+            temp = HUDHealthDestination.X * x;
             HUDHealthDestination.X = (int)temp;
 
-            temp = (float)HUDHealthDestination.Y * (float)(y);
+            temp = HUDHealthDestination.Y * y;
             HUDHealthDestination.Y = (int)temp;
 
-            temp = (float)HUDHealthDestination.Width * (float)(x);
+            temp = HUDHealthDestination.Width * x;
             HUDHealthDestination.Width = (int)temp;
 
-            temp = (float)HUDHealthDestination.Height * (float)(y);
+            temp = HUDHealthDestination.Height * y;
             HUDHealthDestination.Height = (int)temp;
 
 
-            temp = (float)HUDRightDestination.X * (float)(x);
+            temp = HUDRightDestination.X * x;
             HUDRightDestination.X = (int)temp;
 
-            temp = (float)HUDRightDestination.Y * (float)(y);
+            temp = HUDRightDestination.Y * y;
             HUDRightDestination.Y = (int)temp;
 
-            temp = (float)HUDRightDestination.Width * (float)(x);
+            temp = HUDRightDestination.Width * x;
             HUDRightDestination.Width = (int)temp;
 
-            temp = (float)HUDRightDestination.Height * (float)(y);
+            temp = HUDRightDestination.Height * y;
             HUDRightDestination.Height = (int)temp;
 
-            temp = (float)HUDLeftDestination.X * (float)(x);
+            temp = HUDLeftDestination.X * x;
             HUDLeftDestination.X = (int)temp;
 
-            temp = (float)HUDLeftDestination.Y * (float)(y);
+            temp = HUDLeftDestination.Y * y;
             HUDLeftDestination.Y = (int)temp;
 
-            temp = (float)HUDLeftDestination.Width * (float)(x);
+            temp = HUDLeftDestination.Width * x;
             HUDLeftDestination.Width = (int)temp;
 
-            temp = (float)HUDLeftDestination.Height * (float)(y);
+            temp = HUDLeftDestination.Height * y;
             HUDLeftDestination.Height = (int)temp;
 
             // Counts are drawn 10 px left of the icon's horizontal centre at its top edge. This
             // offset is in screen pixels and is not scaled.
-            rightDrawLocation = new Vector2((float)(HUDRightDestination.X+(HUDRightDestination.Width/2)-10), (float)(HUDRightDestination.Y));
-            leftDrawLocation = new Vector2((float)(HUDLeftDestination.X + (HUDLeftDestination.Width / 2)-10), (float)(HUDLeftDestination.Y));
+            rightDrawLocation = new Vector2(HUDRightDestination.X+(HUDRightDestination.Width/2)-10, HUDRightDestination.Y);
+            leftDrawLocation = new Vector2(HUDLeftDestination.X + (HUDLeftDestination.Width / 2)-10, HUDLeftDestination.Y);
             // The two-digit locations are copies shifted a further 10 px left, so a number such as
             // 12 stays roughly centred.
             rightSecondDrawLocation = rightDrawLocation;

@@ -234,7 +234,7 @@ namespace BurningRubber
                     {
                         drawSource.Width = Math.Abs( (int)(position.X - source.Width / 2 - tempStorageVector.X));
                         drawSource.Height = source.Height;
-                        drawSource.X =(int) (source.Width - drawSource.Width);
+                        drawSource.X = source.Width - drawSource.Width;
                         drawPosition.X -= drawSource.X;
                         return;
                     }
@@ -273,7 +273,7 @@ namespace BurningRubber
                         {
                             drawSource.Width = Math.Abs( (int)(position.X + source.Width / 2 - tempStorageVector.X));
                             drawSource.Height = source.Height;
-                            drawSource.X = (int)(source.Width - drawSource.Width);
+                            drawSource.X = source.Width - drawSource.Width;
 
                             drawPosition.X += drawSource.X;
                             return;
