@@ -509,14 +509,14 @@ namespace BurningRubber
             if (false == computerControlled && overTheLine && find)
             {
                 //initial way point to home is not made yet
-                WayPoint pPointLakeDucaleTemp = wayPoints[homingWayPoint + 1];
+                WayPoint pPointHomingTemp = wayPoints[homingWayPoint + 1];
 
-                if (pPointLakeDucaleTemp.IsOrientation)
+                if (pPointHomingTemp.IsOrientation)
                 {
-                    WayPoint pPointLakeDuscaleTemp2 = wayPoints[ValidateWayPointNumber(homingWayPoint + 1 - 1)];
+                    WayPoint pPointHomingTemp2 = wayPoints[ValidateWayPointNumber(homingWayPoint + 1 - 1)];
 
                     //check if waypoint is left to right
-                    if (pPointLakeDuscaleTemp2.IsPoint.X < wayPoints[homingWayPoint + 1].IsPoint.X)
+                    if (pPointHomingTemp2.IsPoint.X < wayPoints[homingWayPoint + 1].IsPoint.X)
                     {
                         //check to see if car is in the X range
                         if (carPosition.X > wayPoints[homingWayPoint + 1].IsPoint.X)
@@ -550,10 +550,10 @@ namespace BurningRubber
                 }
                 else
                 {
-                    WayPoint pPointLakeDuscaleTemp2 = wayPoints[ValidateWayPointNumber(homingWayPoint + 1 - 1)];
+                    WayPoint pPointHomingTemp2 = wayPoints[ValidateWayPointNumber(homingWayPoint + 1 - 1)];
 
                     //check if waypoint is top to bottom
-                    if (pPointLakeDuscaleTemp2.IsPoint.Y < wayPoints[homingWayPoint + 1].IsPoint.Y)
+                    if (pPointHomingTemp2.IsPoint.Y < wayPoints[homingWayPoint + 1].IsPoint.Y)
                     {
                         //check to see if car is in the Y range
                         if (carPosition.Y > wayPoints[homingWayPoint + 1].IsPoint.Y)
@@ -582,14 +582,14 @@ namespace BurningRubber
                 }
 
                 //the home waypoint is the second one
-                WayPoint pPointLakeDuscaleTemp3 = wayPoints[(homingWayPoint + 2) % totalWayPoints];
+                WayPoint pPointHomingTemp3 = wayPoints[(homingWayPoint + 2) % totalWayPoints];
 
-                if (pPointLakeDuscaleTemp3.IsOrientation)
+                if (pPointHomingTemp3.IsOrientation)
                 {
-                    WayPoint pPointLakeDuscaleTemp4 = wayPoints[ValidateWayPointNumber(homingWayPoint + 2 - 1)];
+                    WayPoint pPointHomingTemp4 = wayPoints[ValidateWayPointNumber(homingWayPoint + 2 - 1)];
 
                     //check if waypoint is left to right
-                    if (pPointLakeDuscaleTemp4.IsPoint.X < wayPoints[(homingWayPoint + 2) % totalWayPoints].IsPoint.X)
+                    if (pPointHomingTemp4.IsPoint.X < wayPoints[(homingWayPoint + 2) % totalWayPoints].IsPoint.X)
                     {
                         //check to see if car is in the X range
                         if (carPosition.X > wayPoints[(homingWayPoint + 2) % totalWayPoints].IsPoint.X)
@@ -618,10 +618,10 @@ namespace BurningRubber
                 }
                 else
                 {
-                    WayPoint pPointLakeDuscaleTemp4 = wayPoints[ValidateWayPointNumber(homingWayPoint + 2 - 1)];
+                    WayPoint pPointHomingTemp4 = wayPoints[ValidateWayPointNumber(homingWayPoint + 2 - 1)];
 
                     //check if waypoint is top to bottom
-                    if (pPointLakeDuscaleTemp4.IsPoint.Y < wayPoints[(homingWayPoint + 2) % totalWayPoints].IsPoint.Y)
+                    if (pPointHomingTemp4.IsPoint.Y < wayPoints[(homingWayPoint + 2) % totalWayPoints].IsPoint.Y)
                     {
                         //check to see if car is in the Y range
                         if (carPosition.Y > wayPoints[(homingWayPoint + 2) % totalWayPoints].IsPoint.Y)
@@ -652,14 +652,14 @@ namespace BurningRubber
             //waypoint was already made
             else if(false == computerControlled && overTheLine && find == false && homingWayPoint != 0)
             {
-                WayPoint pPointLakeDucaleTemp = wayPoints[homingWayPoint];
+                WayPoint pPointHomingTemp = wayPoints[homingWayPoint];
 
-                if (pPointLakeDucaleTemp.IsOrientation)
+                if (pPointHomingTemp.IsOrientation)
                 {
-                    WayPoint pPointLakeDuscaleTemp2 = wayPoints[ValidateWayPointNumber(homingWayPoint - 1)];
+                    WayPoint pPointHomingTemp2 = wayPoints[ValidateWayPointNumber(homingWayPoint - 1)];
 
                     //check if waypoint is left to right
-                    if (pPointLakeDuscaleTemp2.IsPoint.X < wayPoints[homingWayPoint].IsPoint.X)
+                    if (pPointHomingTemp2.IsPoint.X < wayPoints[homingWayPoint].IsPoint.X)
                     {
                         //check to see if car is in the X range
                         if (carPosition.X > wayPoints[homingWayPoint].IsPoint.X)
@@ -686,10 +686,10 @@ namespace BurningRubber
                 }
                 else
                 {
-                    WayPoint pPointLakeDuscaleTemp2 = wayPoints[ValidateWayPointNumber(homingWayPoint - 1)];
+                    WayPoint pPointHomingTemp2 = wayPoints[ValidateWayPointNumber(homingWayPoint - 1)];
 
                     //check if waypoint is top to bottom
-                    if (pPointLakeDuscaleTemp2.IsPoint.Y < wayPoints[homingWayPoint].IsPoint.Y)
+                    if (pPointHomingTemp2.IsPoint.Y < wayPoints[homingWayPoint].IsPoint.Y)
                     {
                         //check to see if car is in the Y range
                         if (carPosition.Y > wayPoints[homingWayPoint].IsPoint.Y)
