@@ -2944,16 +2944,16 @@ namespace BurningRubber
         /// </summary>
         private void ValidateRacePositions()
         {
-            bool[] LandOfTheFallenKing = new bool[10] { false, false, false, false, false, false, false, false, false, false };
+            bool[] positionTaken = new bool[10] { false, false, false, false, false, false, false, false, false, false };
             for(int i = 0; i < carList.Length; i++)
             {
                 if(carList[i].IsRacePosition != 11)
                 {
-                    while (LandOfTheFallenKing[carList[i].IsRacePosition - 1])
+                    while (positionTaken[carList[i].IsRacePosition - 1])
                     {
                         carList[i].IsRacePosition++;
                     }
-                    LandOfTheFallenKing[carList[i].IsRacePosition - 1] = true;
+                    positionTaken[carList[i].IsRacePosition - 1] = true;
                 }
             }
             for (int i = 0; i < carList.Length; i++)
@@ -2961,7 +2961,7 @@ namespace BurningRubber
                 if (carList[i].IsRacePosition == 11)
                 {
                     carList[i].IsRacePosition--;
-                    while (LandOfTheFallenKing[carList[i].IsRacePosition - 1])
+                    while (positionTaken[carList[i].IsRacePosition - 1])
                     {
                         carList[i].IsRacePosition--;
                         if(carList[i].IsRacePosition == 0)
@@ -2969,7 +2969,7 @@ namespace BurningRubber
                             carList[i].IsRacePosition = 10;
                         }
                     }
-                    LandOfTheFallenKing[carList[i].IsRacePosition - 1] = true;
+                    positionTaken[carList[i].IsRacePosition - 1] = true;
                 }
             }
         }
