@@ -4457,7 +4457,6 @@ namespace BurningRubber
             }
             base.Draw(gameTime);
         }
-        #region EXP_Define
         private Texture2D helper;
 
         /// <summary>
@@ -4485,7 +4484,5 @@ namespace BurningRubber
             loadingWait = 16,
             jumpHelp = 17,
         }
-
-        #endregion
     }
 }
